@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using MyMgr;
 
 
 public enum SceneType
@@ -82,14 +81,6 @@ public enum em사운드타입
     거점추가,
     게임완료성공,
     게임완료실패
-}
-
-public enum em인덱스위치
-{
-    First,
-    Center,
-    End,
-    None,
 }
 
 public enum ScreenDefine

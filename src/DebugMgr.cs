@@ -2,10 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 
-public delegate int DelegateRtInt();
-
-public delegate float DelegateRtFloat();
-
 /// <summary>
 /// Debug overlay that toggles between a log popup and a watched-values popup. The static instance
 /// is set only in Start, so GetInstance returns null before that.

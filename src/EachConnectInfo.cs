@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 
-public enum ConnectType { 가로형, 세로형 }
-
 /// <summary>
 /// Link between two neighbouring cells, with frontAreaNum on the left or top and backAreaNum on the
 /// right or bottom.

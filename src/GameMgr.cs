@@ -779,12 +779,12 @@ public class GameMgr : MonoBehaviour
                     {
                         AreaNum mAreaNum = pCurGameInfo.ListNum_.Find(x => x.AreaNumber == listEachAreaInfoCS[i].CurAreaNum_);
 
-                        // Number 1 is marked First, the highest number (equal to the entry count)
+                        // Number 1 is marked Start, the highest number (equal to the entry count)
                         // is marked End, and the rest are Center. Cells with no number get None
                         // and 0.
                         if (mAreaNum.IdxPos == 1)
                         {
-                            listEachAreaInfoCS[i].내부영역_텍스트_이미지_세팅(em인덱스위치.First, mAreaNum.IdxPos);
+                            listEachAreaInfoCS[i].내부영역_텍스트_이미지_세팅(em인덱스위치.Start, mAreaNum.IdxPos);
                         }
                         else if (mAreaNum.IdxPos == pCurGameInfo.ListNum_.Count)
                         {
@@ -1767,7 +1767,7 @@ public class GameMgr : MonoBehaviour
         GameInfo pTempGameInfo = null;
         // This fills pTempGameInfo only when the selected stage and game exist, and the hint does
         // nothing otherwise.
-        bool bCheck = dataManagerCS.존재확인체크_및_게임정보반환(selectedStageNum, selectedGameNum, out pTempGameInfo);
+        bool bCheck = dataManagerCS.존재확인체크_및_게임정보반환(selectedStageNum, selectedGameNum, ref pTempGameInfo);
 
         if (bCheck)
         {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using System;
 using System.Xml.Serialization;
-using UnityEngine.SocialPlatforms;
 
 public class HowToPlay : MonoBehaviour {
 
