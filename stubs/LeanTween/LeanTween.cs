@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-public enum LeanTweenType { linear, pingPong }
+public enum LeanTweenType { pingPong }
 
 public class LTDescr
 {

@@ -8,7 +8,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { WindowsEditor, OSXEditor, LinuxEditor, OSXPlayer, IPhonePlayer, Android }
+    public enum RuntimePlatform { WindowsEditor, OSXPlayer, IPhonePlayer, Android }
     public enum SystemLanguage { English, Korean }
     public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
     public enum KeyCode { Escape, I, Y }
@@ -21,7 +21,7 @@ namespace UnityEngine
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.WindowsEditor;
         public static bool isEditor
         {
-            get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; }
+            get { return platform == RuntimePlatform.WindowsEditor; }
         }
         public static bool isMobilePlatform
         {

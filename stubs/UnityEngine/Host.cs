@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Host
     {
-        public const float FrameTime = 0.02f;
+        internal const float FrameTime = 0.02f;
 
         internal class Invocation
         {
@@ -43,7 +43,7 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> keysNextFrame = new HashSet<KeyCode>();
 
         /// <summary>Frames played so far; frame f spans game time (f-1)*0.02 to f*0.02.</summary>
-        public static int frameCount { get; private set; }
+        internal static int frameCount { get; private set; }
 
         /// <summary>Frames from now until s seconds of game time have passed.</summary>
         internal static int Frames(float seconds)

@@ -17,11 +17,6 @@ namespace UnityEngine
             return !ReferenceEquals(obj, null) && !obj.destroyed;
         }
 
-        public override string ToString()
-        {
-            return name;
-        }
-
         /// <summary>Takes effect at the end of the frame.</summary>
         public static void Destroy(Object obj)
         {
@@ -238,7 +233,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentTransform; }
-            set { SetParent(value); }
         }
 
         /// <summary>Keeps the local position and scale.</summary>
