@@ -88,10 +88,8 @@ namespace UnityEngine
                 }
             }
             int count = behaviours.Count;
-            for (int i = 0; i < count; i++)
-                if (behaviours[i].started && Runs(behaviours[i])) Call(behaviours[i], MessagesOf(behaviours[i]).FixedUpdate);
-            for (int i = 0; i < count; i++)
-                if (behaviours[i].started && Runs(behaviours[i])) Call(behaviours[i], MessagesOf(behaviours[i]).Update);
+            CallAll(count, m => m.FixedUpdate);
+            CallAll(count, m => m.Update);
 
             foreach (Coroutine co in coroutines.ToArray())
             {
@@ -105,8 +103,7 @@ namespace UnityEngine
                 invokes.Remove(inv);
                 if (inv.owner) Call(inv.owner, InvokeMethod(inv.owner.GetType(), inv.method));
             }
-            for (int i = 0; i < count; i++)
-                if (behaviours[i].started && Runs(behaviours[i])) Call(behaviours[i], MessagesOf(behaviours[i]).OnGUI);
+            CallAll(count, m => m.OnGUI);
 
             DestroyQueued();
             if (pendingScene != null && frameCount >= pendingSceneFrame)
@@ -171,6 +168,13 @@ namespace UnityEngine
             co.waitFor = current as AsyncOperation;
             co.resumeFrame = frameCount + (current is WaitForSeconds w ? Frames(w.seconds) : 1);
             return true;
+        }
+
+        /// <summary>The message of the first count behaviours that have started and run.</summary>
+        static void CallAll(int count, Func<Messages, MethodInfo> message)
+        {
+            for (int i = 0; i < count; i++)
+                if (behaviours[i].started && Runs(behaviours[i])) Call(behaviours[i], message(MessagesOf(behaviours[i])));
         }
 
         static bool Runs(Behaviour b)
