@@ -176,8 +176,9 @@ public class DataManager : MonoBehaviour
 				break;
 		}
 		
-		// This overwrites the language choice, so English package text is always used.
-		dicPackageInfo = GameMgr.GetInstance().langDataInfoCS.DicEngPackageInfo_;
+		// Any other language uses the English package text.
+		if ( dicPackageInfo == null )
+			dicPackageInfo = GameMgr.GetInstance().langDataInfoCS.DicEngPackageInfo_;
 		
 		bool bResult = false;
 		for ( int i = 0; i < listPackageInfomation.Count; i++ )

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Maps a pack number to its area colours; pack 1 and pack 2 both land on colour index 0.
+/// Maps a pack number to its area colours; pack 1 and below land on colour index 0.
 /// </summary>
 public class GameColor : MonoBehaviour
 {
@@ -14,11 +14,10 @@ public class GameColor : MonoBehaviour
         int nPackNum = nCur - 1;
         int nColorWeightIdx = 0;
         int nCurColorIdx = 0;
-        // The weight stays 0 for pack 1 and below, so 1f / 0 gives an infinite red channel; packs
-        // 2 and up use weight 1.
+        // Every pack uses weight 1; pack 1 and below take colour index 0.
         if (nPackNum <= 0)
         {
-            nColorWeightIdx = 0;
+            nColorWeightIdx = 1;
             nCurColorIdx = 0;
         }
         else

@@ -44,9 +44,8 @@ public class GameInfo {
         int connectInfo = int.Parse(pArrBack[0]);
         int connectValue = 0;
 
-        // If either count is zero nothing is loaded, so a stage with areas but no links comes back
-        // empty.
-        if (totalCount > 0 && connectInfo > 0)
+        // Areas and links load on their own, so a stage with areas but no links keeps its areas.
+        if (totalCount > 0 || connectInfo > 0)
         {
             for (int i = 0; i < totalCount; i++)
             {

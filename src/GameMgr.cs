@@ -644,7 +644,9 @@ public class GameMgr : MonoBehaviour
                                         curIdxNum++;
 
                                         // The end check runs here directly, without the
-                                        // half-second delay used on release.
+                                        // half-second delay used on release, so the release
+                                        // that follows starts no second check.
+                                        bFirstUpCheck = true;
                                         종료조건체크();
 
                                         if (listEachAreaInfoCS.Count > listConnectAreaInfoCS.Count)

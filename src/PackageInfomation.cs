@@ -74,6 +74,7 @@ public class PackageInfomation {
         for (int i = 0; i < 6; i++)
         {
             StageInfomation tempStage = new StageInfomation(this);
+            tempStage.StageNum_ = (i + 1);
             tempStage.StageType_ = nPackType;
             listStageInfomation.Add(tempStage);
         }

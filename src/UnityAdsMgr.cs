@@ -133,7 +133,7 @@ public class UnityAdsMgr : MonoBehaviour
 
             if (GameMgr.GetInstance().AdsMgrCS.VIDEO_ADS_ABLE_COUNT_ > 0)
             {
-                bool bReady = Advertisement.IsReady();
+                bool bReady = Advertisement.IsReady(PLACEMENTID);
 
                 if (bReady)
                 {
@@ -160,6 +160,6 @@ public class UnityAdsMgr : MonoBehaviour
             return false;
         }
 
-        return Advertisement.IsReady();
+        return Advertisement.IsReady(PLACEMENTID);
     }
 }

@@ -51,13 +51,16 @@ public class testInput : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Y))
         {
-            // Pressing Y jumps to child curPos and then increments it with no bound, so repeated
-            // presses go past the child list and throw.
-            float aaa = (float)childTrArr[curPos].transform.GetSiblingIndex() / (float)Srt.content.transform.childCount;
+            // Pressing Y jumps to child curPos and then moves on to the next one, stopping at the
+            // last child or snap target.
+            float aaa = (float)childTrArr[curPos].transform.GetSiblingIndex() / (float)(Srt.content.transform.childCount - 1);
             Debug.Log("hori : " + aaa + " : " + (float)childTrArr[curPos].transform.GetSiblingIndex());
             Srt.horizontalNormalizedPosition = aaa;
 
-            curPos++;
+            if (curPos < childTrArr.Count - 1 && curPos < listPos.Count - 1)
+            {
+                curPos++;
+            }
         }
 
         if (Input.GetButton("Fire1"))

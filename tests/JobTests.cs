@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -52,6 +53,19 @@ public class JobTests : GameTest
 
         Click("버튼_백_패키지선택에서_스타트화면으로");
         Assert.Equal(SceneType.씬스타트, Game.SceneCS.CurSceneType_);
+
+        CultureInfo language = CultureInfo.CurrentUICulture;
+        CultureInfo.CurrentUICulture = new CultureInfo("ko-KR");
+        try
+        {
+            Start();
+            Click("씬_스타트에서패키지로");
+            Assert.Equal("정규 팩", Packages()[0].packName.text);
+        }
+        finally
+        {
+            CultureInfo.CurrentUICulture = language;
+        }
     }
 
     [Fact]
@@ -162,6 +176,16 @@ public class JobTests : GameTest
         Click("버튼_팝업완료_다음_패키지");
         Assert.Equal(SceneType.씬패키지, Game.SceneCS.CurSceneType_);
         Assert.Equal("2 / 18", Packages()[0].packPlayCount.text);
+
+        // On a phone the release after the winning touch starts no second completion.
+        Start(RuntimePlatform.Android);
+        OpenGame(1);
+        Drag(solution);
+        int wins = Played("connectCompleteSuccessSound");
+        Click("버튼_게임완료팝업창끄기");
+        Commands.Wait(2f);
+        Assert.False(Game.SceneCS.PopupCompleteObj.activeSelf);
+        Assert.Equal(wins, Played("connectCompleteSuccessSound"));
     }
 
     [Fact]

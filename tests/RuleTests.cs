@@ -27,8 +27,9 @@ public class PackFileTests : GameTest
     {
         string file = Path.Combine(AppContext.BaseDirectory, "Resources", "test31.txt");
         var text = new StringBuilder("31 4\n");
-        for (int g = 1; g <= 31; g++)
+        for (int g = 1; g <= 30; g++)
             text.Append("9 4 " + g + " 4 1 4 16 13;16 1 2 3 4 8 7 6 5 9 10 11 12 16 15 14 13\n");
+        text.Append("9 4 31 4 1 4 16 13;0\n");
         File.WriteAllText(file, text.ToString());
         try
         {
@@ -44,6 +45,8 @@ public class PackFileTests : GameTest
         Assert.Equal(new[] { 1, 2 }, pack.listStageInfomation_.Select(s => s.StageNum_));
         Assert.Equal(30, pack.스테이지정보_정보반환2(1).게임리스트전체수());
         Assert.Equal(new[] { 31 }, pack.스테이지정보_정보반환2(2).ListGameInfo_.Select(g => g.GameNum_));
+        // A game with areas and no links keeps its areas.
+        Assert.Equal(new[] { 1, 4, 16, 13 }, pack.스테이지정보_정보반환2(2).게임정보_정보반환(31).ListNum_.Select(n => n.AreaNumber));
     }
 
     [Fact]

@@ -21,7 +21,7 @@ namespace UnityEngine.Advertisements
             isInitialized = true;
         }
 
-        public static bool IsReady()
+        public static bool IsReady(string placementId)
         {
             return isInitialized;
         }
