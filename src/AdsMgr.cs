@@ -21,7 +21,7 @@ public class AdsMgr : MonoBehaviour
 
 	// 힌트 보기 포인트
 	private int HINT_POINT = 0;
-	public UnityEngine.UI.Text txtHintView = null;
+	public Text txtHintView = null;
 	public RectTransform btnHintObj = null;
 
 	// 광고 보기 충전 카운트 갯수
@@ -139,7 +139,6 @@ public class AdsMgr : MonoBehaviour
 		int totalHour = (int)tmtm.TotalHours;
 
 		int days = totalHour/24;
-		int hours = totalHour%24;
 
 		int oldDays = PlayerPrefs.GetInt( "SaveDay" );
 		// A missing "SaveDay" reads as 0, which is treated as a first run.
@@ -281,8 +280,7 @@ public class AdsMgr : MonoBehaviour
 
 			System.DateTime savedDate = new DateTime( 2017, 3, 8, 16, 0, 0 );
 
-			TimeSpan hhh;
-			hhh = (curDate - savedDate);
+			TimeSpan hhh = (curDate - savedDate);
 
 			if ( hhh.TotalHours >= 24f )
 			{

@@ -164,7 +164,7 @@ public class DataManager : MonoBehaviour
 
 	public void 팩정보_로드하기(SystemLanguage emSystemLang)
 	{
-		System.Collections.Generic.Dictionary<int, PackageInfo> dicPackageInfo = null;
+		Dictionary<int, PackageInfo> dicPackageInfo = null;
 		switch ( emSystemLang )
 		{
 			case SystemLanguage.English:
@@ -240,7 +240,7 @@ public class DataManager : MonoBehaviour
 			for ( int i = 0; i < TextArr.Length; i++ )
 			{
 				strFileName = TextArr[i].name;
-				if ( strFileName != string.Empty && strFileName != string.Empty )
+				if ( strFileName != string.Empty )
 				{
 					bFileExist = 파일존재확인( strFileName );
 					if ( bFileExist == false )
@@ -253,7 +253,7 @@ public class DataManager : MonoBehaviour
 			for ( int i = 0; i < TextArr.Length; i++ )
 			{
 				strFileName = TextArr[ i ].name;
-				if ( strFileName != string.Empty && strFileName != string.Empty )
+				if ( strFileName != string.Empty )
 				{
 					bFileExist = 파일존재확인( strFileName );
 					if ( bFileExist == false )

@@ -45,7 +45,6 @@ public class DebugMgr : MonoBehaviour
     void Start()
     {
         DebugMgr.instance_ = this;
-        DebugMgr debug = DebugMgr.GetInstance();
 
         LogPopupObj.SetActive(false);
         변수PopupObj.SetActive(false);

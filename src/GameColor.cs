@@ -102,16 +102,13 @@ public class GameColor : MonoBehaviour
 
       
         int nPackNum = nCur - 1;
-        int nColorWeightIdx = 0;
         int nCurColorIdx = 0;
         if (nPackNum <= 0)
         {
-            nColorWeightIdx = 0;
             nCurColorIdx = 0;
         }
         else
         {
-            nColorWeightIdx = 1;
             // Twelve steps of 30 degrees cover the full 360 degree wheel, so the index never
             // reaches h = 1.
             nCurColorIdx = nPackNum % 12;
@@ -257,7 +254,7 @@ public class GameColor : MonoBehaviour
                         case 5:
                             fR = 0f;
                             fG = 179f;
-                            fB = 89; ;
+                            fB = 89;
                             break;
                         case 6:
                             fR = 0f;
@@ -326,7 +323,7 @@ public class GameColor : MonoBehaviour
                         case 5:
                             fR = 0f;
                             fG = 255f;
-                            fB = 128; ;
+                            fB = 128;
                             break;
                         case 6:
                             fR = 0f;

@@ -42,7 +42,6 @@ public class GameInfo {
         int totalCount = int.Parse(pArrFront[3]);
 
         int connectInfo = int.Parse(pArrBack[0]);
-        int connectValue = 0;
 
         // Areas and links load on their own, so a stage with areas but no links keeps its areas.
         if (totalCount > 0 || connectInfo > 0)
@@ -59,8 +58,7 @@ public class GameInfo {
 
             for (int i = 0; i < connectInfo; i++)
             {
-                connectValue = int.Parse(pArrBack[1 + i]);
-                listConnectInfo.Add(connectValue);
+                listConnectInfo.Add(int.Parse(pArrBack[1 + i]));
             }
         }
     }

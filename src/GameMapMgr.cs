@@ -44,14 +44,13 @@ public class GameMapMgr : MonoBehaviour
         // offset to the centre.
         eachWidthSize = totalWidthSize / widthCount;
 
-        float gridStartPosX = -712f / 2f;
-        float totalGridsSize = totalHeightSize;
-        eachHeightSize = totalGridsSize / heightCount;
+        float gridStartPosX = -totalWidthSize / 2f;
+        eachHeightSize = totalHeightSize / heightCount;
         float gridStartPosY = 384f;
 
 
         // Vertical lines are centred halfway down the board: 384 - 356 = 28.
-        float widthGridCenterPosY = gridStartPosY - totalGridsSize / 2f;
+        float widthGridCenterPosY = gridStartPosY - totalHeightSize / 2f;
 
         float curGridStartPosX = gridStartPosX;
         float curGridStartPosY = gridStartPosY;

@@ -161,7 +161,6 @@ public class GameMgr : MonoBehaviour
         ped = new PointerEventData(null);
 
         instance_ = this;
-        GetInstance();
         
         UnityAdsMgrCS.광고정보초기화();
 
@@ -377,8 +376,7 @@ public class GameMgr : MonoBehaviour
 
             for (int r = 0; r < results.Count; ++r)
             {
-                RaycastResult temp = results[r];
-                go = temp.gameObject;
+                go = results[r].gameObject;
 
                 if (go.tag == "AreaClick")
                 {
@@ -500,8 +498,7 @@ public class GameMgr : MonoBehaviour
 
             for (int r = 0; r < results.Count; ++r)
             {
-                RaycastResult temp = results[r];
-                go = temp.gameObject;
+                go = results[r].gameObject;
 
                 if (go.tag == "AreaClick")
                 {
@@ -922,8 +919,6 @@ public class GameMgr : MonoBehaviour
     {
         selectedPackageNum = nSelectedPackageNum;
 
-        dataManagerCS.현재패키지세팅(selectedPackageNum);
-
         bool bCheck = dataManagerCS.현재패키지세팅(selectedPackageNum);
 
         if (bCheck)
@@ -1049,9 +1044,7 @@ public class GameMgr : MonoBehaviour
         EachAreaInfo pTemp = listEachAreaInfoCS.Find(x => x.CurAreaNum_ == nAreaNum);
 
         // 가져와서 확인하기
-        bool bCheck = pTemp.연결가능확인(connectAreaNum);
-
-        return bCheck;
+        return pTemp.연결가능확인(connectAreaNum);
     }
 
     public bool EachAreaInfo_존재확인(int nAreaNum)
@@ -1645,8 +1638,6 @@ public class GameMgr : MonoBehaviour
                 return;
             }
 
-            StageInfomation pTempStageInfo = null;
-
             // 마지막 게임인지 체크하기
             if (dataManagerCS.CurPackageInfo_.listStageInfomation_[dataManagerCS.CurPackageInfo_.listStageInfomation_.Count - 1].StageNum_ == pStageInfo.StageNum_)
             {
@@ -1777,7 +1768,6 @@ public class GameMgr : MonoBehaviour
             List<int> pListConnect = pTempGameInfo.ListConnectInfo_;
 
             int hintIdxNum = 0;
-            int tempAreaNum = 0;
 
             bCheck = false;
 
@@ -1791,7 +1781,6 @@ public class GameMgr : MonoBehaviour
 
                     if(bCheck)
                     {
-                        tempAreaNum = listConnectAreaInfoCS[i].CurAreaNum_;
                         hintIdxNum = listConnectAreaInfoCS[i].IdxNum_;
                     }
                 }
@@ -1905,7 +1894,7 @@ public class GameMgr : MonoBehaviour
     private void OnGUI()
     {
         // OnGUI runs this file check on every GUI event.
-        bool bCheck = dataManagerCS.파일존재확인("1");
+        dataManagerCS.파일존재확인("1");
     }
 
     public void test광고구매()

@@ -60,10 +60,7 @@ public class InmobiBannerTest : MonoBehaviour {
 
     private void 배너광고초기화()
     {
-        string placementId = null;
-        placementId = BANNER_AndroidPlacementId;
-
-        bannerAd = new BannerAd(placementId, 320, 50, 5);
+        bannerAd = new BannerAd(BANNER_AndroidPlacementId, 320, 50, 5);
 
         bannerAd.OnAdLoadSucceeded += this.BannerHandleOnAdLoadSucceeded;
         bannerAd.OnAdLoadFailed += this.BannerHandleAdLoadFailed;

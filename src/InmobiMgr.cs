@@ -179,9 +179,7 @@ public class InmobiMgr : UnityEngine.MonoBehaviour {
 	
 	public void 전면광고초기화()
 	{		
-		string AppId = AndroidPlacementId;
-		
-		interstitialAd = new InterstitialAd (AppId);
+		interstitialAd = new InterstitialAd (AndroidPlacementId);
 		interstitialAd.OnAdLoadSucceeded += HandleOnAdLoadSucceeded;
 		interstitialAd.OnAdLoadFailed += HandleAdLoadFailed;
 		interstitialAd.OnAdDisplayed += HandleAdDisplayed;
@@ -268,9 +266,7 @@ public class InmobiMgr : UnityEngine.MonoBehaviour {
 	
 	private void 배너광고초기화() 
 	{
-		string AppId = BANNER_AndroidPlacementId;
-		
-		bannerAd = new BannerAd(AppId,320,50, AD_SIZE.BANNER);
+		bannerAd = new BannerAd(BANNER_AndroidPlacementId,320,50, AD_SIZE.BANNER);
 		bannerAd.OnAdLoadSucceeded += BannerHandleOnAdLoadSucceeded;
 		bannerAd.OnAdLoadFailed += BannerHandleAdLoadFailed;
 		bannerAd.OnAdDisplayed += BannerHandleAdDisplayed;

@@ -26,10 +26,9 @@ public class PackageInfomation {
 
     public void Load(ref string[] pArrFront, ref string[] pArrBack)
     {
-        StageInfomation temp = null;
         int nSt = int.Parse(pArrFront[1]);
 
-        temp = listStageInfomation.Find(x => x.StageType_ == nSt);
+        StageInfomation temp = listStageInfomation.Find(x => x.StageType_ == nSt);
 
         if (temp != null)
         {
@@ -39,10 +38,9 @@ public class PackageInfomation {
 
     public void Load2(ref int nIdx, ref string[] pArrFront, ref string[] pArrBack)
     {
-        StageInfomation tempInfo = null;
         int nStageNum = (nIdx + 1);
 
-        tempInfo = listStageInfomation.Find(x => x.StageNum_ == nStageNum);
+        StageInfomation tempInfo = listStageInfomation.Find(x => x.StageNum_ == nStageNum);
 
         if (tempInfo != null)
         {
@@ -82,20 +80,12 @@ public class PackageInfomation {
 
     public bool 스테이지정보_존재확인2(int nStageNum)
     {
-        bool bFind = false;
-
-        bFind = listStageInfomation.Exists(x => x.StageNum_ == nStageNum);
-
-        return bFind;
+        return listStageInfomation.Exists(x => x.StageNum_ == nStageNum);
     }
 
     public StageInfomation 스테이지정보_정보반환2(int nStageNum)
     { 
-        StageInfomation temp = null;
-
-        temp = listStageInfomation.Find(x => x.StageNum_ == nStageNum);
-
-        return temp;
+        return listStageInfomation.Find(x => x.StageNum_ == nStageNum);
     }
 
     public void 전체게임수반환(ref int curCompleteGameCount, ref int totalGameCount)

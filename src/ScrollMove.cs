@@ -29,10 +29,10 @@ public class ScrollMove : MonoBehaviour
 
         // Needs at least two children; with one the divisor is zero and the single target becomes
         // NaN.
-        float fPosValue = 1.0f / (float)(childCount - 1);
+        float fPosValue = 1.0f / (childCount - 1);
         for (int i = 0; i < childCount; ++i)
         {
-            listPos.Add((float)i * fPosValue);
+            listPos.Add(i * fPosValue);
         }
 
         curPos = 0;

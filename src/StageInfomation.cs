@@ -112,7 +112,7 @@ public class StageInfomation
     {
         for (int i = 0; i < listGameInfo.Count; ++i)
         {
-            rStr = rStr + " 0"; ;
+            rStr = rStr + " 0";
         }
         file.WriteLine(rStr);
     }
@@ -123,11 +123,11 @@ public class StageInfomation
         {
             if(listGameInfo[i].IsComplete_ == true)
             {
-                rStr = rStr + " 1"; ;
+                rStr = rStr + " 1";
             }
             else
             {
-                rStr = rStr + " 0"; ;
+                rStr = rStr + " 0";
             }
         }
         file.WriteLine(rStr);

@@ -39,11 +39,9 @@ public class testInput : MonoBehaviour
 
         eachValue = 1.0f / totalwidth;
 
-        float aaa = 0.0f;
         for (int i = 0; i < 6; ++i)
         {
-            aaa = eachValue * (i * 550);
-            listPos.Add(aaa);
+            listPos.Add(eachValue * (i * 550));
         }
     }
 
@@ -53,8 +51,8 @@ public class testInput : MonoBehaviour
         {
             // Pressing Y jumps to child curPos and then moves on to the next one, stopping at the
             // last child or snap target.
-            float aaa = (float)childTrArr[curPos].transform.GetSiblingIndex() / (float)(Srt.content.transform.childCount - 1);
-            Debug.Log("hori : " + aaa + " : " + (float)childTrArr[curPos].transform.GetSiblingIndex());
+            float aaa = (float)childTrArr[curPos].transform.GetSiblingIndex() / (Srt.content.transform.childCount - 1);
+            Debug.Log("hori : " + aaa + " : " + childTrArr[curPos].transform.GetSiblingIndex());
             Srt.horizontalNormalizedPosition = aaa;
 
             if (curPos < childTrArr.Count - 1 && curPos < listPos.Count - 1)
