@@ -147,15 +147,15 @@ public class AdsMgr : MonoBehaviour
 			PlayerPrefs.SetInt( "SaveDay" , days );
 			{
 				// 동영상 광고는 총 누적 15번
-				VIDEO_ADS_ABLE_COUNT = 15;
+				VIDEO_ADS_ABLE_COUNT = (int)emDefine.INIT_ADS_ABLE_POINT;
 				PlayerPrefs.SetInt( "VideoAdsAbleCount" , VIDEO_ADS_ABLE_COUNT );
 				// Only accounts flagged no-ads get topped up to at least 3 hint points; higher
 				// balances are kept.
 				if ( bNoAds )
 				{
-					if ( HINT_POINT < 3 )
+					if ( HINT_POINT < (int)emDefine.INIT_HINT_POINT )
 					{
-						HINT_POINT = 3;
+						HINT_POINT = (int)emDefine.INIT_HINT_POINT;
 					}
 					PlayerPrefs.SetInt( "HintPoint" , HINT_POINT );
 				}
@@ -167,13 +167,13 @@ public class AdsMgr : MonoBehaviour
 			// 하루면 리셋
 			{
 				// 동영상 광고는 총 누적 15번
-				VIDEO_ADS_ABLE_COUNT = 15;
+				VIDEO_ADS_ABLE_COUNT = (int)emDefine.INIT_ADS_ABLE_POINT;
 				PlayerPrefs.SetInt( "VideoAdsAbleCount" , VIDEO_ADS_ABLE_COUNT );
 				if ( bNoAds )
 				{
-					if ( HINT_POINT < 3 )
+					if ( HINT_POINT < (int)emDefine.INIT_HINT_POINT )
 					{
-						HINT_POINT = 3;
+						HINT_POINT = (int)emDefine.INIT_HINT_POINT;
 					}
 					PlayerPrefs.SetInt( "HintPoint" , HINT_POINT );
 				}
@@ -214,8 +214,8 @@ public class AdsMgr : MonoBehaviour
 	public void 힌트포인트_세팅및저장( int calculate)
 	{
 		HINT_POINT = HINT_POINT + calculate;
-		if ( HINT_POINT > 99 )
-			HINT_POINT = 99;
+		if ( HINT_POINT > (int)emDefine.MAX_HINT_POINT )
+			HINT_POINT = (int)emDefine.MAX_HINT_POINT;
 
 		PlayerPrefs.SetInt( "HintPoint" , HINT_POINT );
 		

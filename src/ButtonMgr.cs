@@ -318,9 +318,9 @@ public class ButtonMgr : MonoBehaviour
 	{
 		// At the 99 cap no video is started; adding 99 just re-saves the capped value and
 		// refreshes the text.
-		if ( GameMgr.GetInstance().AdsMgrCS.HINT_POINT_ >= 99 )
+		if ( GameMgr.GetInstance().AdsMgrCS.HINT_POINT_ >= (int)emDefine.MAX_HINT_POINT )
 		{
-			GameMgr.GetInstance().AdsMgrCS.힌트포인트_세팅및저장( 99 );
+			GameMgr.GetInstance().AdsMgrCS.힌트포인트_세팅및저장( (int)emDefine.MAX_HINT_POINT );
 			return;
 		}
 

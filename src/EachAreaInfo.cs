@@ -272,8 +272,8 @@ public class EachAreaInfo : MonoBehaviour
     {
         // Example: with 4 columns msBoxX is 1 and the number is raised 20 units; with 8 columns it
         // is raised 10.
-        float msBoxX = 4f / nWidthCount;
-        float msBoxY = msBoxX * 20f;
+        float msBoxX = (float)GameMgr.BASE_STAGE_TYPE / nWidthCount;
+        float msBoxY = msBoxX * GameMgr.BASE_ADD_YPOS;
 
         GameObject obj = Instantiate(AreaInnerTextObj);
 

@@ -93,7 +93,7 @@ public class Flicker : MonoBehaviour {
             int nStageType = GameMgr.GetInstance().pStageInfo_.StageType_;
             // The marker is scaled against a 4-wide stage: type 4 gives 180 * 1 * 1.3 = 234, type
             // 8 gives 117. A stage type of 0 would divide by zero.
-            float size = 4f / nStageType;
+            float size = (float)GameMgr.BASE_STAGE_TYPE / nStageType;
             img.rectTransform.sizeDelta = new Vector2(baseSize * size * 1.3f, baseSize * size* 1.3f);
         }
     }

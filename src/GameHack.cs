@@ -15,7 +15,7 @@ public class GameHack : MonoBehaviour {
         {
             if (GameMgr.GetInstance().SceneCS.CurSceneType_ == SceneType.씬플레이)
             {
-                GameMgr.GetInstance().AdsMgrCS.힌트포인트_세팅및저장(99);
+                GameMgr.GetInstance().AdsMgrCS.힌트포인트_세팅및저장((int)emDefine.MAX_HINT_POINT);
             }
         }
             

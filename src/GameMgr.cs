@@ -1796,22 +1796,22 @@ public class GameMgr : MonoBehaviour
             switch (selectedEmStage)
             {
                 case StageType.스테이지4x4:
-                    hintIdxNum += 2;
+                    hintIdxNum += (int)em힌트보기.스테이지4x4;
                     break;
                 case StageType.스테이지5x5:
-                    hintIdxNum += 3;
+                    hintIdxNum += (int)em힌트보기.스테이지5x5;
                     break;
                 case StageType.스테이지6x6:
-                    hintIdxNum += 3;
+                    hintIdxNum += (int)em힌트보기.스테이지6x6;
                     break;
                 case StageType.스테이지7x7:
-                    hintIdxNum += 3;
+                    hintIdxNum += (int)em힌트보기.스테이지7x7;
                     break;
                 case StageType.스테이지8x8:
-                    hintIdxNum += 4;
+                    hintIdxNum += (int)em힌트보기.스테이지8x8;
                     break;
                 case StageType.스테이지9x9:
-                    hintIdxNum += 5;
+                    hintIdxNum += (int)em힌트보기.스테이지9x9;
                     break;
             }
 

@@ -62,7 +62,7 @@ public class PackageInfomation {
         { 
             StageInfomation tempStage = new StageInfomation(this);
             tempStage.StageNum_ = (i + 1);
-            tempStage.StageType_ = (i + 4);
+            tempStage.StageType_ = (i + GameMgr.BASE_STAGE_TYPE);
             listStageInfomation.Add(tempStage);
         }
     }
