@@ -135,8 +135,8 @@ public class AdsMgr : MonoBehaviour
 		System.DateTime curDate = System.DateTime.Now;				// 현재 시간
 		System.DateTime minDate = System.DateTime.MinValue;
 
-		System.TimeSpan tmtm = (curDate - minDate);
-		int totalHour = (int)tmtm.TotalHours;
+		System.TimeSpan elapsedTime = (curDate - minDate);
+		int totalHour = (int)elapsedTime.TotalHours;
 
 		int days = totalHour/24;
 
@@ -258,10 +258,10 @@ public class AdsMgr : MonoBehaviour
 	void 날짜계산()
 	{
 		{
-			DateTime ttt = new DateTime(2017, 3, 9, 0, 0, 0);
-			DateTime sss = new DateTime(2017, 3, 8, 0, 0, 0);
+			DateTime nextDay = new DateTime(2017, 3, 9, 0, 0, 0);
+			DateTime prevDay = new DateTime(2017, 3, 8, 0, 0, 0);
 
-			TimeSpan MMMMM = ttt - sss;
+			TimeSpan oneDay = nextDay - prevDay;
 		}
 
 		// 실제 계산
@@ -269,8 +269,8 @@ public class AdsMgr : MonoBehaviour
 			System.DateTime curDate = System.DateTime.Now;				// 현재 시간
 			System.DateTime minDate = System.DateTime.MinValue;
 
-			System.TimeSpan tmpTime = (curDate - minDate);
-			int totalHour = (int)tmpTime.TotalHours;
+			System.TimeSpan elapsedTime = (curDate - minDate);
+			int totalHour = (int)elapsedTime.TotalHours;
 
 			int curDays = totalHour/24;
 			Debug.Log( "totalHour : " + totalHour );
@@ -280,9 +280,9 @@ public class AdsMgr : MonoBehaviour
 
 			System.DateTime savedDate = new DateTime( 2017, 3, 8, 16, 0, 0 );
 
-			TimeSpan hhh = (curDate - savedDate);
+			TimeSpan sinceSaved = (curDate - savedDate);
 
-			if ( hhh.TotalHours >= 24f )
+			if ( sinceSaved.TotalHours >= 24f )
 			{
 				Debug.Log( "24up" );
 			}

@@ -99,11 +99,11 @@ public class DataManager : MonoBehaviour
 		string[] SplitLine = LoadTextAsset.ToString().Split('\n');
 
 		string[] CutFirstSplitLine = SplitLine[0].Split(' ');
-		int PakageNum = int.Parse(CutFirstSplitLine[0]);
+		int nGameLineCount = int.Parse(CutFirstSplitLine[0]);
 		int nPackType = int.Parse(CutFirstSplitLine[1]);
 
 		PackageInfomation pPackageInfo = null;
-		if ( PakageNum > 0 )
+		if ( nGameLineCount > 0 )
 		{
 			// 게임정보
 			string[] cutSemi = SplitLine[1].Split(';');
@@ -128,14 +128,14 @@ public class DataManager : MonoBehaviour
 			{
 				pPackageInfo.모듬리스트생성();
 
-				// Reading up to SplitLine[PakageNum] requires at least count+1 lines in the file.
-				for(int i = 1; i < PakageNum+1; i++)
+				// Reading up to SplitLine[nGameLineCount] requires at least count+1 lines in the file.
+				for(int i = 1; i < nGameLineCount+1; i++)
 				{
 					string[] Line1_2 = SplitLine[i].Split(';');
 					string[] Line1_2_First = Line1_2[0].Split(' ');
-					string[] Line1_2_Seconed = Line1_2[1].Split(' ');
+					string[] Line1_2_Second = Line1_2[1].Split(' ');
 					
-					pPackageInfo.Load(ref Line1_2_First, ref Line1_2_Seconed);
+					pPackageInfo.Load(ref Line1_2_First, ref Line1_2_Second);
 				}
 			}
 			else
@@ -144,7 +144,7 @@ public class DataManager : MonoBehaviour
 				// Type 0 loads every line into a single list. Other types file lines into groups
 				// of 30 by zero-based index: lines 1-30 go to group 0 and line 31 to group 1.
 				int nCurListed = 0;
-				for ( int i = 1 ; i < PakageNum+1 ; ++i )
+				for ( int i = 1 ; i < nGameLineCount+1 ; ++i )
 				{
 					int n = i-1;
 					if ( n > 0 )
@@ -154,9 +154,9 @@ public class DataManager : MonoBehaviour
 
 					string[] Line1_2 = SplitLine[ i ].Split( ';' );
 					string[] Line1_2_First = Line1_2[0].Split( ' ' );
-					string[] Line1_2_Seconed = Line1_2[1].Split( ' ' );
+					string[] Line1_2_Second = Line1_2[1].Split( ' ' );
 					
-					pPackageInfo.Load2( ref nCurListed, ref Line1_2_First, ref Line1_2_Seconed );
+					pPackageInfo.Load2( ref nCurListed, ref Line1_2_First, ref Line1_2_Second );
 				}
 			}
 		}
@@ -331,13 +331,13 @@ public class DataManager : MonoBehaviour
 	{
 		string filePath = folderPath + "/" + fileName + "e.txt";
 		// The first line of the file is the stage count, followed by the initial per-stage data.
-		using ( StreamWriter wrtie = new StreamWriter( filePath ) )
+		using ( StreamWriter write = new StreamWriter( filePath ) )
 		{
 
 			{	
 				PackageInfomation tmpPackInfo1 = 패키지_정보반환( int.Parse( fileName ) );
-				wrtie.WriteLine( tmpPackInfo1.listStageInfomation_.Count.ToString() );
-				tmpPackInfo1.초기화데이터저장하기( wrtie );
+				write.WriteLine( tmpPackInfo1.listStageInfomation_.Count.ToString() );
+				tmpPackInfo1.초기화데이터저장하기( write );
 			}
 		}
 	}

@@ -34,10 +34,10 @@ public class DataResetting : MonoBehaviour
 
 		// Lines 1..count must each contain a ';'; line 1's first field gives the pack number, and
 		// an existing pack with that number is reused rather than duplicated.
-		int nCurPackageAmount = int.Parse(SplitLine[0]);
+		int nGameLineCount = int.Parse(SplitLine[0]);
 
 		PackageInfomation pPackageInfo = null;
-		if ( nCurPackageAmount > 0 )
+		if ( nGameLineCount > 0 )
 		{
 			// 게임정보
 			string[] cutSemi = SplitLine[1].Split(';');
@@ -58,14 +58,14 @@ public class DataResetting : MonoBehaviour
 
 			pPackageInfo.모듬리스트생성();
 
-			for(int i = 1; i < nCurPackageAmount+1; i++)
+			for(int i = 1; i < nGameLineCount+1; i++)
 			{
 				string[] Line1_2 = SplitLine[i].Split(';');
 				string[] Line1_2_First = Line1_2[0].Split(' ');
-				string[] Line1_2_Seconed = Line1_2[1].Split(' ');
+				string[] Line1_2_Second = Line1_2[1].Split(' ');
 
 
-				pPackageInfo.Load(ref Line1_2_First, ref Line1_2_Seconed);
+				pPackageInfo.Load(ref Line1_2_First, ref Line1_2_Second);
 			}
 		}
 	}

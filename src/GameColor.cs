@@ -96,9 +96,9 @@ public class GameColor : MonoBehaviour
     /// </summary>
     public static Color 컬러값반환2(int nCur, float fSaturation, float fBrightness)
     {
-        float fR = 0;
-        float fG = 0;
-        float fB = 1;
+        float fH = 0;
+        float fS = 0;
+        float fV = 1;
 
       
         int nPackNum = nCur - 1;
@@ -114,11 +114,11 @@ public class GameColor : MonoBehaviour
             nCurColorIdx = nPackNum % 12;
         }
 
-        fR = (1f/360f) * (nCurColorIdx * 30f);
-        fG = 1 * fSaturation;
-        fB = 1 * fBrightness;
+        fH = (1f/360f) * (nCurColorIdx * 30f);
+        fS = 1 * fSaturation;
+        fV = 1 * fBrightness;
 
-        return FromHSV(fR, fG, fB);
+        return FromHSV(fH, fS, fV);
     }
 
     /// <summary>
@@ -132,7 +132,7 @@ public class GameColor : MonoBehaviour
         float fB = 1;
 
        // Multiplying by 1/255 turns byte values into Color channels, e.g. 179 becomes about 0.70.
-       float alpha = 1f/255f;
+       float byteScale = 1f/255f;
 
 
         int nPackNum = nCur - 1;
@@ -361,7 +361,7 @@ public class GameColor : MonoBehaviour
         }
 
 
-        return new Color(fR * alpha, fG * alpha, fB * alpha);
+        return new Color(fR * byteScale, fG * byteScale, fB * byteScale);
     }
 
     /// <summary>

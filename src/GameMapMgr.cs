@@ -36,8 +36,8 @@ public class GameMapMgr : MonoBehaviour
     /// </summary>
     public void 생성하기(int widthCount, int heightCount, GameObject pAreaInfoObj, List<EachAreaInfo> pListEachAreaInfoCS)
     {
-        int totalwidthLineCount = widthCount + 1;
-        int totalHeightLineCount = heightCount + 1;
+        int totalHeightLineCount = widthCount + 1;
+        int totalWidthLineCount = heightCount + 1;
 
         float totalWidthSize = 712f; float totalHeightSize = 712f;
         // A 4-wide board gives cells 178 units wide; each cell is told half of that, 89, as its
@@ -66,8 +66,8 @@ public class GameMapMgr : MonoBehaviour
             curGridStartPosX = gridStartPosX;
             for (int w = 0; w < widthCount; ++w)
             {
-                GameObject AreaInfoOjb = Instantiate(pAreaInfoObj);
-                EachAreaInfo EachAreaInfoCS = AreaInfoOjb.GetComponent<EachAreaInfo>();
+                GameObject AreaInfoObj = Instantiate(pAreaInfoObj);
+                EachAreaInfo EachAreaInfoCS = AreaInfoObj.GetComponent<EachAreaInfo>();
 
                 EachAreaInfoCS.초기화(pListEachAreaInfoCS, listEachConnectInfoCS, idx, curGridStartPosX, curGridStartPosY, widthMoveSize, heightMoveSize);
                 EachAreaInfoCS.위치설정(idx, w, h, widthCount - 1, heightCount - 1);
@@ -92,7 +92,7 @@ public class GameMapMgr : MonoBehaviour
         }
 
         //그리드 생성
-        그리드생성(lineRoot, totalHeightLineCount, totalwidthLineCount, gridStartPosX, gridStartPosY, eachWidthSize, eachHeightSize , widthGridCenterPosY);
+        그리드생성(lineRoot, totalWidthLineCount, totalHeightLineCount, gridStartPosX, gridStartPosY, eachWidthSize, eachHeightSize , widthGridCenterPosY);
 
 
 

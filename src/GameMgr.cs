@@ -421,18 +421,17 @@ public class GameMgr : MonoBehaviour
 
                         SoundMgrCS.사운드플레이(em사운드타입.영역빼기);
 
-                        // This local shadows the maxIdxNum field, so the game's total of numbered
-                        // cells is left unchanged. The highest IdxNum_ still on the path, starting
-                        // from 1, becomes the new curIdxNum.
-                        int maxIdxNum = 1;
+                        // The highest IdxNum_ still on the path, starting from 1, becomes the new
+                        // curIdxNum.
+                        int pathMaxIdxNum = 1;
 
                         for (int i = 0; i < listConnectAreaInfoCS.Count; i++)
                         {
-                            maxIdxNum = listConnectAreaInfoCS[i].보다큰값반환(maxIdxNum);
+                            pathMaxIdxNum = listConnectAreaInfoCS[i].보다큰값반환(pathMaxIdxNum);
                         }
 
                         // 리스트 내 제일 마지막 연결 영역의 IdxNum_ 으로 처리
-                        curIdxNum = maxIdxNum;
+                        curIdxNum = pathMaxIdxNum;
 
                         GameMapMgrCS.연결이미지_모두출력();
 
@@ -543,15 +542,15 @@ public class GameMgr : MonoBehaviour
                                 SoundMgrCS.사운드플레이(em사운드타입.영역빼기);
                             }
 
-                            int maxIdxNum = 1;
+                            int pathMaxIdxNum = 1;
 
                             for (int i = 0; i < listConnectAreaInfoCS.Count; i++)
                             {
-                                maxIdxNum = listConnectAreaInfoCS[i].보다큰값반환(maxIdxNum);
+                                pathMaxIdxNum = listConnectAreaInfoCS[i].보다큰값반환(pathMaxIdxNum);
                             }
 
                             // 리스트 내 제일 마지막 연결 영역의 IdxNum_ 으로 처리
-                            curIdxNum = maxIdxNum;
+                            curIdxNum = pathMaxIdxNum;
 
                             GameMapMgrCS.연결이미지_모두출력();
 
@@ -1192,13 +1191,12 @@ public class GameMgr : MonoBehaviour
             }
             else
             {
-                // Despite its name, this holds the previous stage number.
-                int next = curStageNum - 1;
-                bPrevCheck = dataManagerCS.CurPackageInfo_.스테이지정보_존재확인2(next);
+                int prev = curStageNum - 1;
+                bPrevCheck = dataManagerCS.CurPackageInfo_.스테이지정보_존재확인2(prev);
 
                 if (bPrevCheck)
                 {
-                    StageInfomation pTemp = dataManagerCS.CurPackageInfo_.스테이지정보_정보반환2(next);
+                    StageInfomation pTemp = dataManagerCS.CurPackageInfo_.스테이지정보_정보반환2(prev);
                     // This checks the previous stage's last game, the one that would be entered
                     // from the first game here.
                     bPrevCheck = pTemp.게임정보_존재확인(pTemp.ListGameInfo_[pTemp.ListGameInfo_.Count - 1].GameNum_);
@@ -1298,13 +1296,13 @@ public class GameMgr : MonoBehaviour
         // 0이 최소 (음수로 갈 수 없음.)
         if (pStageInfo.ListGameInfo_[0].GameNum_ == selectedGameNum)
         {
-            int nextStageNum = pStageInfo.StageNum_ - 1;
+            int prevStageNum = pStageInfo.StageNum_ - 1;
 
-            bool bCheck = dataManagerCS.CurPackageInfo_.스테이지정보_존재확인2(nextStageNum);
+            bool bCheck = dataManagerCS.CurPackageInfo_.스테이지정보_존재확인2(prevStageNum);
 
             if (bCheck)
             {
-                StageInfomation pTempStageInfo = dataManagerCS.CurPackageInfo_.스테이지정보_정보반환2(nextStageNum);
+                StageInfomation pTempStageInfo = dataManagerCS.CurPackageInfo_.스테이지정보_정보반환2(prevStageNum);
 
                 bool bCheckLastGame = pTempStageInfo.게임정보_존재확인(pTempStageInfo.ListGameInfo_[pTempStageInfo.ListGameInfo_.Count - 1].GameNum_);
 
@@ -1434,9 +1432,9 @@ public class GameMgr : MonoBehaviour
             {
                 pTempStageInfo = dataManagerCS.CurPackageInfo_.스테이지정보_정보반환2(nextStageNum);
 
-                bool bCheckLastGame = pTempStageInfo.게임정보_존재확인(pTempStageInfo.ListGameInfo_[0].GameNum_);
+                bool bCheckFirstGame = pTempStageInfo.게임정보_존재확인(pTempStageInfo.ListGameInfo_[0].GameNum_);
 
-                if (bCheckLastGame)
+                if (bCheckFirstGame)
                 {
                     GameInfo pTempGameInfo = pTempStageInfo.게임정보_정보반환(pTempStageInfo.ListGameInfo_[0].GameNum_);
 

@@ -29,9 +29,9 @@ public class InmobiMgr : UnityEngine.MonoBehaviour {
 	string BANNER_ACCOUNTID="YOUR_INMOBI_BANNER_ACCOUNT_ID";
 	string BANNER_AndroidPlacementId="YOUR_INMOBI_BANNER_PLACEMENT_ID";
 
-	float curBannnerAdsDelayTime = 0;
-	float maxBannnerAdsDelayTime = 60.0f;
-	bool bBannnerLoadOn = false;
+	float curBannerAdsDelayTime = 0;
+	float maxBannerAdsDelayTime = 60.0f;
+	bool bBannerLoadOn = false;
 
 
 #region APP_Global_func
@@ -292,24 +292,24 @@ public class InmobiMgr : UnityEngine.MonoBehaviour {
 		if (NoAdsOn) 
 		{
 			// The flag makes DestroyAd run only once after ad removal.
-			if (bBannnerLoadOn) 
+			if (bBannerLoadOn) 
 			{
 				bannerAd.DestroyAd();
-				bBannnerLoadOn = false;
+				bBannerLoadOn = false;
 			}
 			return;
 		}
 		
 		// The first load comes only after more than 60 s have accumulated; the load resets the
 		// timer, so later loads repeat about every 60 s.
-		if (curBannnerAdsDelayTime > maxBannnerAdsDelayTime) 
+		if (curBannerAdsDelayTime > maxBannerAdsDelayTime) 
 		{
 			배너광고로드(); 
-			bBannnerLoadOn = true;
+			bBannerLoadOn = true;
 		} 
 		else 
 		{
-			curBannnerAdsDelayTime += Time.deltaTime;
+			curBannerAdsDelayTime += Time.deltaTime;
 		}
 		
 		
@@ -318,7 +318,7 @@ public class InmobiMgr : UnityEngine.MonoBehaviour {
 	private void 배너광고로드()
 	{
 		bannerAd.LoadAd();
-		curBannnerAdsDelayTime = 0;
+		curBannerAdsDelayTime = 0;
 	}
 	
 	

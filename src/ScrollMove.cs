@@ -143,9 +143,9 @@ public class ScrollMove : MonoBehaviour
             // When idle, moves 0.013 per frame toward the target and lands exactly once within
             // 0.014. The snap window is wider than the step, so it cannot step past the target and
             // oscillate.
-            float fValue = Mathf.Abs(Srt.horizontalNormalizedPosition - listPos[curPos]);
+            float fDistance = Mathf.Abs(Srt.horizontalNormalizedPosition - listPos[curPos]);
             float fSubValue = Srt.horizontalNormalizedPosition - listPos[curPos];
-            if (fValue <= 0.014)
+            if (fDistance <= 0.014)
             {
                 Srt.horizontalNormalizedPosition = listPos[curPos];
             }

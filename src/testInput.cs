@@ -51,9 +51,9 @@ public class testInput : MonoBehaviour
         {
             // Pressing Y jumps to child curPos and then moves on to the next one, stopping at the
             // last child or snap target.
-            float aaa = (float)childTrArr[curPos].transform.GetSiblingIndex() / (Srt.content.transform.childCount - 1);
-            Debug.Log("hori : " + aaa + " : " + childTrArr[curPos].transform.GetSiblingIndex());
-            Srt.horizontalNormalizedPosition = aaa;
+            float fTargetPos = (float)childTrArr[curPos].transform.GetSiblingIndex() / (Srt.content.transform.childCount - 1);
+            Debug.Log("hori : " + fTargetPos + " : " + childTrArr[curPos].transform.GetSiblingIndex());
+            Srt.horizontalNormalizedPosition = fTargetPos;
 
             if (curPos < childTrArr.Count - 1 && curPos < listPos.Count - 1)
             {
@@ -108,13 +108,13 @@ public class testInput : MonoBehaviour
         {
             // Eases 0.008 per frame and snaps within 0.01; the window is wider than the step, so
             // it does not oscillate.
-            float aaa = Mathf.Abs(Srt.horizontalNormalizedPosition - listPos[curPos]);
-            float bbb = Srt.horizontalNormalizedPosition - listPos[curPos];
-            if (aaa <= 0.01)
+            float fDistance = Mathf.Abs(Srt.horizontalNormalizedPosition - listPos[curPos]);
+            float fSubValue = Srt.horizontalNormalizedPosition - listPos[curPos];
+            if (fDistance <= 0.01)
             {
                 Srt.horizontalNormalizedPosition = listPos[curPos];
             }
-            else if (bbb > 0.0f)
+            else if (fSubValue > 0.0f)
             {
                 Srt.horizontalNormalizedPosition -= 0.008f;
             }

@@ -1,16 +1,16 @@
 using UnityEngine;
 
-public class tttt : MonoBehaviour {
+public class testByteScale : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
 
 		// 1/255 is about 0.0039; multiplying back shows how close float rounding gets to 1.
-		float a = 1f/255f;
-		float c = a * 255f;
+		float byteScale = 1f/255f;
+		float restored = byteScale * 255f;
 
-		Debug.Log("aa : "+ a);
-		Debug.Log("ee : "+c);
+		Debug.Log("aa : "+ byteScale);
+		Debug.Log("ee : "+restored);
 	}
 
 	// Update is called once per frame
