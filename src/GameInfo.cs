@@ -28,7 +28,7 @@ public class GameInfo {
 
     public int 순서로_영역번호찾기(int nIdxPos)
     {
-      // Find returns null when no entry matches, which makes this throw; call 순서_존재확인 first.
+      // Find returns the default AreaNum, area 0, when no entry matches; call 순서_존재확인 first.
       return  listNum.Find(x => x.IdxPos == nIdxPos).AreaNumber;
     }
 
